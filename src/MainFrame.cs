@@ -671,7 +671,8 @@ namespace Legong
         {		
             NewFileForm nff = new NewFileForm();
             // Shown modally, so the main frame waits until the form is closed.
-            nff.ShowDialog();
+            if (nff.ShowDialog() == DialogResult.OK)
+                m_objViewManager.NewView(nff.strFullPath);
 		}
         
 
