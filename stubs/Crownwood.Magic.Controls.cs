@@ -81,7 +81,7 @@ namespace Crownwood.Magic.Controls
 			m_objTabs.Dock = DockStyle.Fill;
 			m_objTabs.MouseUp += new MouseEventHandler(OnTabsMouseUp);
 			m_btnClose.Text = "x";
-			m_btnClose.Size = new Size(20, 20);
+			m_btnClose.Size = new Size(24, 22);
 			m_btnClose.Location = new Point(ClientSize.Width - m_btnClose.Width, 0);
 			m_btnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			m_btnClose.Visible = false;
