@@ -187,7 +187,7 @@ namespace Legong
              // 
              // dlgSaveFile
              // 
-             this.dlgSaveFile.DefaultExt = "*.java";
+             this.dlgSaveFile.DefaultExt = "java";
              this.dlgSaveFile.FileName = "LegongDoc";
              this.dlgSaveFile.Filter = resources.GetString("dlgSaveFile.Filter");
              this.dlgSaveFile.Title = resources.GetString("dlgSaveFile.Title");
@@ -616,11 +616,13 @@ namespace Legong
             // FilterIndex is 1-based, so 2 selects the second entry of the filter string.
             dlgOpenFile.FilterIndex = 2; //Java-Files
             DialogResult r = dlgOpenFile.ShowDialog();
+            // Cancelling the dialog opens nothing; FileNames still holds the last selection then.
+            if (r != DialogResult.OK) return;
 
             try
             {
-                // The dialog result is not checked, so the loop works on whatever FileNames holds.
-                // If opening one file throws, the remaining files are skipped without any message.
+                // If opening one file throws, its error is shown and the remaining files are
+                // skipped.
                 foreach (string strFileName in dlgOpenFile.FileNames)
                 {
                         m_objViewManager.NewView(strFileName);
@@ -637,21 +639,24 @@ namespace Legong
                     m_objRecentFileSubMenu.MenuCommands.Insert(0, menuNewRecent);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, dlgOpenFile.Title);
             }
         }
 
         private void SaveFile()
         {      
 				LegongView thisView=(LegongView)this.tabDocuments.SelectedTab;
-				// Throws if no document is open, because SelectedTab is then null.
+				// Does nothing if no document is open, because SelectedTab is then null.
+				if (thisView == null) return;
 				thisView.SaveToFile();
         }
 
         private void SaveFileAs()
         {      
 			LegongView thisView=(LegongView)this.tabDocuments.SelectedTab;
+			if (thisView == null) return;
 			String strPath=thisView.GetFullPath();
 			System.IO.FileInfo objFile=new System.IO.FileInfo(strPath);
 			  

@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Crownwood.Magic.Menus;
 using Legong;
@@ -35,6 +37,45 @@ namespace Legong.Tests
 				Assert.Equal(9, objMenu.MenuCommands.Count);
 				Assert.Equal("&File", objMenu.MenuCommands[0].Text);
 				Assert.Equal(Shortcut.CtrlO, objMenu.MenuCommands[0].MenuCommands[1].MenuCommands[0].Shortcut);
+			}
+		}
+
+		[Fact]
+		public void SaveWithNoDocumentAndACancelledOpenChangeNothing()
+		{
+			using (MainFrame objFrame = new MainFrame())
+			{
+				objFrame.Show();
+				MenuControl objMenu = null;
+				Crownwood.Magic.Controls.TabControl objTabs = null;
+				foreach (Control objControl in objFrame.Controls)
+				{
+					if (objControl is MenuControl) objMenu = (MenuControl)objControl;
+					if (objControl is Crownwood.Magic.Controls.TabControl) objTabs = (Crownwood.Magic.Controls.TabControl)objControl;
+				}
+				ToolStripItemCollection objFileItems = ((ToolStripMenuItem)objMenu.Items[0]).DropDownItems;
+				// The test host's own arguments open as documents: File > Close > File closes them.
+				while (objTabs.TabPages.Count > 0)
+					((ToolStripMenuItem)objFileItems[3]).DropDownItems[0].PerformClick();
+				objFileItems[5].PerformClick();
+				objFileItems[6].PerformClick();
+
+				// The open dialog still holds an earlier selection when it is cancelled.
+				string strFile = Path.GetTempFileName();
+				OpenFileDialog objDialog = (OpenFileDialog)typeof(MainFrame).GetField("dlgOpenFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objFrame);
+				objDialog.FileName = strFile;
+				Timer objTimer = new Timer();
+				objTimer.Tick += delegate
+				{
+					Form objForm = Application.OpenForms[Application.OpenForms.Count - 1];
+					if (objForm != objFrame) objForm.DialogResult = DialogResult.Cancel;
+				};
+				objTimer.Start();
+				((ToolStripMenuItem)objFileItems[1]).DropDownItems[0].PerformClick();
+				objTimer.Dispose();
+				File.Delete(strFile);
+				Assert.Equal(0, objTabs.TabPages.Count);
+				Assert.Empty(objMenu.MenuCommands[0].MenuCommands[12].MenuCommands);
 			}
 		}
 

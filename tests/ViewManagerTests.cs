@@ -90,6 +90,11 @@ namespace Legong.Tests
 				m_objTabs.Dock = DockStyle.Fill;
 				objForm.Controls.Add(m_objTabs);
 				objForm.Show();
+				EventHandler[] objCommands = { m_objViewManager.OnUndo, m_objViewManager.OnRedo, m_objViewManager.OnCut,
+					m_objViewManager.OnCopy, m_objViewManager.OnPaste, m_objViewManager.OnDelete, m_objViewManager.OnSelectAll };
+				foreach (EventHandler objCommand in objCommands)
+					objCommand(this, EventArgs.Empty);
+
 				LegongView objView = m_objViewManager.NewView(WriteFile("A.java", "hello world"));
 				RichTextBox objText = objView.getTextAreaControl();
 

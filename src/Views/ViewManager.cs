@@ -96,8 +96,9 @@ namespace Legong.Views
 		public void OnPaste(Object sender, System.EventArgs e)
 		{
 			// The selected tab is taken to be a LegongView; with no tab open the cast gives null
-			// and the next line throws, outside the try.
+			// and the command does nothing.
 			LegongView objView = (LegongView)this.m_objAttachedTabControl.SelectedTab;
+			if(objView == null) return;
 			TextAreaControl objTextEditor = objView.getTextAreaControl();
 			try
 			{
@@ -115,6 +116,7 @@ namespace Legong.Views
 		public void OnCut(Object sender, System.EventArgs e)
 		{
 			LegongView objView = (LegongView)this.m_objAttachedTabControl.SelectedTab;
+			if(objView == null) return;
 			TextAreaControl objTextEditor = objView.getTextAreaControl();
 			try
 			{
@@ -127,6 +129,7 @@ namespace Legong.Views
 		public void OnCopy(Object sender, System.EventArgs e)
 		{
 			LegongView objView = (LegongView)this.m_objAttachedTabControl.SelectedTab;
+			if(objView == null) return;
 			TextAreaControl objTextEditor = objView.getTextAreaControl();
 			try
 			{
@@ -139,6 +142,7 @@ namespace Legong.Views
 		public void OnUndo(Object sender, System.EventArgs e)
 		{
 			LegongView objView = (LegongView)this.m_objAttachedTabControl.SelectedTab;
+			if(objView == null) return;
 			TextAreaControl objTextEditor = objView.getTextAreaControl();
 			try
 			{
@@ -152,6 +156,7 @@ namespace Legong.Views
 		public void OnRedo(Object sender, System.EventArgs e)
 		{
 			LegongView objView = (LegongView)this.m_objAttachedTabControl.SelectedTab;
+			if(objView == null) return;
 			TextAreaControl objTextEditor = objView.getTextAreaControl();
 			try
 			{
@@ -163,6 +168,7 @@ namespace Legong.Views
 		public void OnDelete(Object sender, System.EventArgs e)
 		{
 			LegongView objView = (LegongView)this.m_objAttachedTabControl.SelectedTab;
+			if(objView == null) return;
 			TextAreaControl objTextEditor = objView.getTextAreaControl();
 			try
 			{
@@ -175,6 +181,7 @@ namespace Legong.Views
 		public void OnSelectAll(Object sender, System.EventArgs e)
 		{
 			LegongView objView = (LegongView)this.m_objAttachedTabControl.SelectedTab;
+			if(objView == null) return;
 			TextAreaControl objTextEditor = objView.getTextAreaControl();
 			try
 			{
