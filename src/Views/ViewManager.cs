@@ -31,8 +31,7 @@ namespace Legong.Views
 			for(int i = 0; i < m_objViewList.Count; i++)
 			{
 				LegongView objTemp = (LegongView)m_objViewList[i];
-				// The match is ordinal and case-sensitive, so two spellings of one path open two
-				// tabs.
+				// The match is case-sensitive, so two spellings of one path open two tabs.
 				if(strFullPath.CompareTo(objTemp.GetFullPath()) == 0)
 				{
 					objView = objTemp;
@@ -50,7 +49,7 @@ namespace Legong.Views
 			else
 				objView.Selected = true;//show the one that is already open
 			return objView;
-		}//end ViewManager.Newview
+		}//end method NewView
 
 		/**Adds existing view to this manager*/
 		public void AddView(LegongView objView)
@@ -61,7 +60,7 @@ namespace Legong.Views
 			// the current one.
 			objView.Selected = true;
 			m_objAttachedTabControl.TabPages.Add(objView);
-		}//end method Addview
+		}//end method AddView
 
 		/**Removes existing view from this manager*/
 		public bool RemoveView(LegongView objView)
@@ -90,7 +89,7 @@ namespace Legong.Views
 				LegongView objView = (LegongView)m_objViewList[0];
 				this.RemoveView(objView);
 			}//end for we still have views open
-		}//end method RemoveAllVies
+		}//end method RemoveAllViews
 
 		/** Pastes the clipboard contents into the text editor of the selected view */
 		public void OnPaste(Object sender, System.EventArgs e)
@@ -111,7 +110,7 @@ namespace Legong.Views
 			}catch(System.ArgumentOutOfRangeException)
 			{
 			}
-		}//end method onPaste
+		}//end method OnPaste
 		
 		public void OnCut(Object sender, System.EventArgs e)
 		{
@@ -124,7 +123,7 @@ namespace Legong.Views
 			objClipboard.Cut(sender ,e);
 			}catch(System.ArgumentOutOfRangeException)
 			{}
-		}//end method on Cut
+		}//end method OnCut
 
 		public void OnCopy(Object sender, System.EventArgs e)
 		{
@@ -137,7 +136,7 @@ namespace Legong.Views
 			objClipboard.Copy(sender,e);
 			}catch(System.ArgumentOutOfRangeException)
 			{}
-		}//end method onCopy
+		}//end method OnCopy
 
 		public void OnUndo(Object sender, System.EventArgs e)
 		{
@@ -151,7 +150,7 @@ namespace Legong.Views
 				objTextEditor.Undo();
 			}catch(System.ArgumentOutOfRangeException)
 			{}
-		}//end method onUndo
+		}//end method OnUndo
 
 		public void OnRedo(Object sender, System.EventArgs e)
 		{
@@ -163,7 +162,7 @@ namespace Legong.Views
 				objTextEditor.Redo();
 			}catch(System.ArgumentOutOfRangeException)
 			{}
-		}//end method Redo
+		}//end method OnRedo
 
 		public void OnDelete(Object sender, System.EventArgs e)
 		{
