@@ -28,10 +28,8 @@ namespace Legong
 		
 		private static void startUpApp(string[] args) 
 		{
-			MainFrame frm = new MainFrame();
-				
-			Application.Run(frm);
-			}
+			Application.Run(new MainFrame());
+		}
 
 
 	}//end class ApplicationLoader

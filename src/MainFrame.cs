@@ -126,7 +126,7 @@ namespace Legong
             // Index 0 is the executable's own path, so only the later arguments are opened. Each
             // one opens in its own view. Files opened this way are not put on the recent-files
             // list.
-            for (int i=1; i<strings.Length; i++) m_objViewManager.NewView(strings[i].ToString());
+            for (int i=1; i<strings.Length; i++) m_objViewManager.NewView(strings[i]);
 		}
 
 		protected override void Dispose( bool disposing )
@@ -501,16 +501,15 @@ namespace Legong
 		{
 			
 			//Locate current file path
-			LegongView current=((Legong.Views.LegongView)this.tabDocuments.SelectedTab);
+			LegongView current=(LegongView)this.tabDocuments.SelectedTab;
 			// With no tab selected, an empty path is passed to the tool starter.
 			String currentFilePath="";
 			if (current!=null) currentFilePath=current.GetFullPath();
 			
 			
 			ExternalTool objTool=new ExternalTool();
-			OperatingSystem os = Environment.OSVersion;
 			// NT-family Windows gets cmd.exe; any other platform falls back to command.com.
-			if(os.Platform ==PlatformID.Win32NT) // windows XP 2000 etc
+			if(Environment.OSVersion.Platform ==PlatformID.Win32NT) // windows XP 2000 etc
 			   objTool.strPath="cmd.exe";
 			else
 				objTool.strPath="command.com";
@@ -668,8 +667,7 @@ namespace Legong
 			DialogResult r = dlgSaveFile.ShowDialog();
 			// Cancelling the dialog leaves the file unsaved and the view unchanged.
 			if (r != DialogResult.OK) return;
-			String targetname=dlgSaveFile.FileName;
-			thisView.SaveToFile(targetname);
+			thisView.SaveToFile(dlgSaveFile.FileName);
 		}
 
         private void NewFile()
