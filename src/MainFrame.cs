@@ -91,14 +91,14 @@ namespace Legong
 
 			//Workspace
 			m_objWorkspaceBar = new WorkspaceBar();
-            Content objContentBar1 = m_objDockingManager.Contents.Add(m_objWorkspaceBar, "Workspace", null, 0);
-            m_objDockingManager.AddContentWithState(objContentBar1, State.DockLeft);
+            Content objWorkspaceContent = m_objDockingManager.Contents.Add(m_objWorkspaceBar, "Workspace", null, 0);
+            m_objDockingManager.AddContentWithState(objWorkspaceContent, State.DockLeft);
 
 
 			//Output
 			m_objOutputBar = new OutputBar();
-            Content objContentBar2 = m_objDockingManager.Contents.Add(m_objOutputBar, "Output", null, 0);
-            m_objDockingManager.AddContentWithState(objContentBar2, State.DockBottom);
+            Content objOutputContent = m_objDockingManager.Contents.Add(m_objOutputBar, "Output", null, 0);
+            m_objDockingManager.AddContentWithState(objOutputContent, State.DockBottom);
 
 			//Statusbar
 			// Initialize statusbar panels
@@ -122,11 +122,11 @@ namespace Legong
 			m_windowState.LoadStateEvent += new Legong.Tools.WindowStateHandler.WindowStateDelegate(LoadState);
 			m_windowState.SaveStateEvent += new Legong.Tools.WindowStateHandler.WindowStateDelegate(SaveState);
 
-            string[] strings = Environment.GetCommandLineArgs();
+            string[] strArgs = Environment.GetCommandLineArgs();
             // Index 0 is the executable's own path, so only the later arguments are opened. Each
             // one opens in its own view. Files opened this way are not put on the recent-files
             // list.
-            for (int i=1; i<strings.Length; i++) m_objViewManager.NewView(strings[i]);
+            for (int i=1; i<strArgs.Length; i++) m_objViewManager.NewView(strArgs[i]);
 		}
 
 		protected override void Dispose( bool disposing )
