@@ -117,7 +117,7 @@ namespace Legong
 			m_windowState = new Legong.Tools.WindowStateHandler();
 			m_windowState.Parent = this;
 
-			// m_strWindowsRegPath has no trailing "\\" - this is added by the object!
+			// RegistryPath has no trailing "\\".
 			m_windowState.RegistryPath = "Software\\Legong_Org\\Legong";	
 			m_windowState.LoadStateEvent += new Legong.Tools.WindowStateHandler.WindowStateDelegate(LoadState);
 			m_windowState.SaveStateEvent += new Legong.Tools.WindowStateHandler.WindowStateDelegate(SaveState);
@@ -445,7 +445,7 @@ namespace Legong
             menuSelectAll.Shortcut = Shortcut.CtrlA;
 
             objEdit.MenuCommands.AddRange(new MenuCommand[] 
-                {menuUndo, menuRedo, menuBar1, menuCut, menuCopy, menuPaste, menuDelete, menuBar1, menuSelectAll});
+                {menuUndo, menuRedo, menuBar1, menuCut, menuCopy, menuPaste, menuDelete, menuBar2, menuSelectAll});
         }
 
         private void initHelpMenu(MenuCommand objHelp)
